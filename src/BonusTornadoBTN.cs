@@ -1,0 +1,220 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class BonusTornadoBTN : MonoBehaviour
+{
+	private float button_scale_X;
+
+	private float button_scale_Y;
+
+	private float NumberDist;
+
+	private float NumberPos;
+
+	public float Screen_width;
+
+	public float Screen_height;
+
+	private Vector2 resolution;
+
+	private float x;
+
+	private float y;
+
+	private int YPos;
+
+	private int MyHight;
+
+	private GameObject Turbo_BTN;
+
+	private GameObject Fire_BTN;
+
+	private GameObject Time_BTN;
+
+	private GameObject Fan_BTN;
+
+	private GameObject BonusNumber;
+
+	private int BonusNumberShop;
+
+	public GameDataManager GameDataManagerComponent;
+
+	private GUITexture uiTexture;
+
+	public BonusTornadoBTN()
+	{
+		NumberDist = 0.145f;
+		Screen_width = 1438f;
+		Screen_height = 900f;
+	}
+
+	public void Start()
+	{
+		GameDataManagerComponent = GameObject.Find("Startup").GetComponent("GameDataManager") as GameDataManager;
+		button_scale_X = transform.localScale.x;
+		button_scale_Y = transform.localScale.y;
+		uiTexture = GetComponent<GUITexture>();
+		resolution = new Vector2(Screen.width, Screen.height);
+		x = (float)Screen.width / Screen_width;
+		y = (float)Screen.height / Screen_height;
+		Rect pixelInset = uiTexture.pixelInset;
+		float num = (pixelInset.x = uiTexture.pixelInset.x * x);
+		Rect rect2 = (uiTexture.pixelInset = pixelInset);
+		float num2 = uiTexture.pixelInset.y * y;
+		Rect pixelInset2 = uiTexture.pixelInset;
+		float num3 = (pixelInset2.y = num2);
+		Rect rect4 = (uiTexture.pixelInset = pixelInset2);
+		float num4 = uiTexture.pixelInset.width * x;
+		Rect pixelInset3 = uiTexture.pixelInset;
+		float num5 = (pixelInset3.width = num4);
+		Rect rect6 = (uiTexture.pixelInset = pixelInset3);
+		float num6 = uiTexture.pixelInset.height * y;
+		Rect pixelInset4 = uiTexture.pixelInset;
+		float num7 = (pixelInset4.height = num6);
+		Rect rect8 = (uiTexture.pixelInset = pixelInset4);
+		// Bought count cached once; it drifts if TornadoShop changes outside this button.
+		BonusNumberShop = GameDataManagerComponent.TornadoShop;
+		BonusNumber = GameObject.Find("TornadoBTN_Num");
+		NumberPos = BonusNumber.transform.position.y;
+		Turbo_BTN = GameObject.Find("TurboBTN");
+		Fire_BTN = GameObject.Find("FireBTN");
+		Time_BTN = GameObject.Find("TimeBTN");
+		Fan_BTN = GameObject.Find("FanBTN");
+		MyHight = (int)uiTexture.pixelInset.height;
+		YPos = (int)uiTexture.pixelInset.y;
+	}
+
+	public void Update()
+	{
+		bool flag = true;
+		Touch[] touches;
+		if (Input.touchCount > 0)
+		{
+			int num = 0;
+			while (num < Input.touchCount)
+			{
+				touches = Input.touches;
+				Touch touch = touches[num];
+				if (touch.phase == TouchPhase.Began && uiTexture.HitTest(touch.position))
+				{
+					StartCoroutine(OnTouchUp());
+				}
+				num++;
+			}
+		}
+		if (BonusNumberShop + GameControler.BonusTornado > 0)
+		{
+			if (BonusNumber.GetComponent<GUIText>().enabled != flag)
+			{
+				BonusNumber.GetComponent<GUIText>().enabled = true;
+			}
+			BonusNumber.GetComponent<GUIText>().text = RuntimeServices.op_Addition(string.Empty, BonusNumberShop + GameControler.BonusTornado);
+		}
+		else if (BonusNumber.GetComponent<GUIText>().enabled == flag)
+		{
+			BonusNumber.GetComponent<GUIText>().enabled = false;
+		}
+		// Fades only when no earned tornado is left, even if bought ones remain.
+		if (GameControler.BonusTornado <= 0)
+		{
+			if (uiTexture.color.a > 0)
+			{
+				float num2 = uiTexture.color.a - 0.02f;
+				UnityEngine.Color color2 = uiTexture.color;
+				float num3 = (color2.a = num2);
+				Color color3 = (uiTexture.color = color2);
+			}
+		}
+		// Parked off-screen at zero alpha so taps cannot land on an invisible button.
+		if (uiTexture.color.a <= 0)
+		{
+			int num4 = -2000;
+			Rect pixelInset = uiTexture.pixelInset;
+			float num5 = (pixelInset.y = num4);
+			Rect rect2 = (uiTexture.pixelInset = pixelInset);
+			return;
+		}
+		// Unlike the time button this one never shifts; it is reset to its home slot every frame.
+		int num6 = YPos;
+		Rect pixelInset2 = uiTexture.pixelInset;
+		float num7 = (pixelInset2.y = num6);
+		Rect rect4 = (uiTexture.pixelInset = pixelInset2);
+	}
+
+	public virtual IEnumerator OnMouseUp()
+	{
+		bool flag = true;
+		if (Application.platform == RuntimePlatform.Android)
+		{
+			yield break;
+		}
+		if (GameControler.InMenu == flag)
+		{
+			yield break;
+		}
+		// No tornado can be triggered while Musmus.State is "turbo"; the bonus is then not spent.
+		if (Musmus.State == "turbo")
+		{
+			yield break;
+		}
+		if (GameControler.BonusTornado > 0 || GameDataManagerComponent.TornadoShop > 0)
+		{
+			if (GameControler.BonusTornado > 0)
+			{
+				GameControler.BonusTornado--;
+			}
+			else
+			{
+				int tornadoShop = GameDataManagerComponent.TornadoShop - 1;
+				GameDataManagerComponent.TornadoShop = tornadoShop;
+				BonusNumberShop--;
+				GameControler.BonusTornadoShop--;
+			}
+			GameObject.Find("SoundPlayer").gameObject.SendMessage("TurboSnd");
+			transform.localScale = new Vector3(0.02f, 0.04f, transform.localScale.z);
+			// Player.Tornado is set after the count drops, so each accepted tap spends exactly one
+			// bonus.
+			Player.Tornado = true;
+			yield return new WaitForSeconds(0.2f);
+			transform.localScale = new Vector3(button_scale_X, button_scale_Y, transform.localScale.z);
+		}
+	}
+
+	/// <summary>
+	/// Touch twin of OnMouseUp with the same turbo and menu guards.
+	/// </summary>
+	public virtual IEnumerator OnTouchUp()
+	{
+		bool flag = true;
+		if (GameControler.InMenu == flag)
+		{
+			yield break;
+		}
+		if (Musmus.State == "turbo")
+		{
+			yield break;
+		}
+		if (GameControler.BonusTornado > 0 || GameDataManagerComponent.TornadoShop > 0)
+		{
+			if (GameControler.BonusTornado > 0)
+			{
+				GameControler.BonusTornado--;
+			}
+			else
+			{
+				int tornadoShop = GameDataManagerComponent.TornadoShop - 1;
+				GameDataManagerComponent.TornadoShop = tornadoShop;
+				BonusNumberShop--;
+				GameControler.BonusTornadoShop--;
+			}
+			GameObject.Find("SoundPlayer").gameObject.SendMessage("TurboSnd");
+			transform.localScale = new Vector3(0.02f, 0.04f, transform.localScale.z);
+			Player.Tornado = true;
+			yield return new WaitForSeconds(0.2f);
+			transform.localScale = new Vector3(button_scale_X, button_scale_Y, transform.localScale.z);
+		}
+	}
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class FB_Login : MonoBehaviour
+{
+	private float button_scale_X;
+
+	private float button_scale_Y;
+
+	/// <summary>
+	/// button_scale_X and Y are never set here, so after the press the scale returns to whatever
+	/// they hold.
+	/// </summary>
+	public virtual IEnumerator OnMouseUp()
+	{
+		GameDataManager gameDataManager = GameObject.Find("Startup").GetComponent("GameDataManager") as GameDataManager;
+		// Does nothing when logged in, online and the board is loaded; otherwise it logs in if
+		// needed and shows press feedback.
+		if (!(FB.IsLoggedIn && gameDataManager.IsOnline && GameDataManager.boardPlayersData != null))
+		{
+			if (!FB.IsLoggedIn)
+			{
+				gameDataManager.FaceBookLogin();
+			}
+			transform.localScale = new Vector3(0.02f, 0.04f, transform.localScale.z);
+			for (int i = 0; i < 10; i++)
+			{
+				yield return null;
+			}
+			transform.localScale = new Vector3(button_scale_X, button_scale_Y, transform.localScale.z);
+		}
+	}
+}

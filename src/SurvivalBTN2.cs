@@ -1,0 +1,26 @@
+using UnityEngine;
+using System.Collections;
+
+public class SurvivalBTN2 : MonoBehaviour {
+	
+	GameObject _Camera;
+	
+	void Start () {
+		_Camera = GameObject.Find("Main Camera");
+	}
+	IEnumerator OnMouseUp () {
+		if(Shop.CamInMove)yield break;
+		Shop.CamInMove = true;
+		
+		// Eases the camera toward x = 20 and stops at 19.9, since lerping never reaches the
+		// target.
+		while(_Camera.transform.position.x < 19.9f){
+			Vector3 position = _Camera.transform.position;
+			position.x = Mathf.Lerp(_Camera.transform.position.x,20, Time.deltaTime * 8);
+			_Camera.transform.position = position;
+			yield return null;
+		}
+		
+		Shop.CamInMove = false;
+	}
+}
