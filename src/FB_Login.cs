@@ -9,10 +9,12 @@ public class FB_Login : MonoBehaviour
 
 	private float button_scale_Y;
 
-	/// <summary>
-	/// button_scale_X and Y are never set here, so after the press the scale returns to whatever
-	/// they hold.
-	/// </summary>
+	public void Start()
+	{
+		button_scale_X = transform.localScale.x;
+		button_scale_Y = transform.localScale.y;
+	}
+
 	public virtual IEnumerator OnMouseUp()
 	{
 		GameDataManager gameDataManager = GameObject.Find("Startup").GetComponent("GameDataManager") as GameDataManager;

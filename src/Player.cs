@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Player : MonoBehaviour
+{
+	/// <summary>Set when a tornado bonus is spent.</summary>
+	public static bool Tornado;
+}
