@@ -49,8 +49,8 @@ public static class FB
 	{
 		Answer(callback, true, () =>
 		{
-			JsonArray users = Data()["users"].AsArray();
 			if (query.EndsWith("/picture")) return new FBResult { Texture = new Texture2D { name = "picture of " + query.Replace("me/", UserId + "/").Split('/')[0] } };
+			JsonArray users = Data()["users"].AsArray();
 			if (query == "me") return new FBResult { Text = users.First(u => (string)u["id"] == UserId).ToJsonString() };
 			if (query == "me/friends") return new FBResult { Text = new JsonObject { ["data"] = new JsonArray(users.Where(u => (string)u["id"] != UserId).Select(u => u.DeepClone()).ToArray()) }.ToJsonString() };
 			return new FBResult { Error = "unknown query " + query };
