@@ -63,20 +63,11 @@ public class BonusTimeBTN : MonoBehaviour
 		// Rect is a struct, so each inset field is changed on a copy and the copy written back;
 		// assigning a field on the property directly would not compile.
 		Rect pixelInset = uiTexture.pixelInset;
-		float num = (pixelInset.x = uiTexture.pixelInset.x * x);
-		Rect rect2 = (uiTexture.pixelInset = pixelInset);
-		float num2 = uiTexture.pixelInset.y * y;
-		Rect pixelInset2 = uiTexture.pixelInset;
-		float num3 = (pixelInset2.y = num2);
-		Rect rect4 = (uiTexture.pixelInset = pixelInset2);
-		float num4 = uiTexture.pixelInset.width * x;
-		Rect pixelInset3 = uiTexture.pixelInset;
-		float num5 = (pixelInset3.width = num4);
-		Rect rect6 = (uiTexture.pixelInset = pixelInset3);
-		float num6 = uiTexture.pixelInset.height * y;
-		Rect pixelInset4 = uiTexture.pixelInset;
-		float num7 = (pixelInset4.height = num6);
-		Rect rect8 = (uiTexture.pixelInset = pixelInset4);
+		pixelInset.x *= x;
+		pixelInset.y *= y;
+		pixelInset.width *= x;
+		pixelInset.height *= y;
+		uiTexture.pixelInset = pixelInset;
 		// The bought count is read once here and then tracked locally, so later changes to
 		// TimeShop from elsewhere are not shown.
 		BonusNumberShop = GameDataManagerComponent.TimeShop;
@@ -129,19 +120,17 @@ public class BonusTimeBTN : MonoBehaviour
 		{
 			if (uiTexture.color.a > 0)
 			{
-				float num2 = uiTexture.color.a - 0.02f;
-				UnityEngine.Color color2 = uiTexture.color;
-				float num3 = (color2.a = num2);
-				Color color3 = (uiTexture.color = color2);
+				Color color = uiTexture.color;
+				color.a -= 0.02f;
+				uiTexture.color = color;
 			}
 		}
 		// A fully faded button is parked far below the screen so HitTest cannot reach it.
 		if (uiTexture.color.a <= 0)
 		{
-			int num4 = -2000;
 			Rect pixelInset = uiTexture.pixelInset;
-			float num5 = (pixelInset.y = num4);
-			Rect rect2 = (uiTexture.pixelInset = pixelInset);
+			pixelInset.y = -2000;
+			uiTexture.pixelInset = pixelInset;
 			return;
 		}
 		// Stacks under the tornado and fan buttons: each visible one pushes this button down by
@@ -150,50 +139,42 @@ public class BonusTimeBTN : MonoBehaviour
 		{
 			if (!(Fan_BTN.GetComponent<GUITexture>().color.a > 0))
 			{
-				int num6 = YPos;
-				Rect pixelInset2 = uiTexture.pixelInset;
-				float num7 = (pixelInset2.y = num6);
-				Rect rect4 = (uiTexture.pixelInset = pixelInset2);
-				float num8 = NumberPos;
+				Rect pixelInset = uiTexture.pixelInset;
+				pixelInset.y = YPos;
+				uiTexture.pixelInset = pixelInset;
 				Vector3 position = BonusNumber.transform.position;
-				float num9 = (position.y = num8);
-				Vector3 vector2 = (BonusNumber.transform.position = position);
+				position.y = NumberPos;
+				BonusNumber.transform.position = position;
 			}
 			else
 			{
-				float num10 = (float)YPos - (float)MyHight * 1.15f;
-				Rect pixelInset3 = uiTexture.pixelInset;
-				float num11 = (pixelInset3.y = num10);
-				Rect rect6 = (uiTexture.pixelInset = pixelInset3);
-				float num12 = NumberPos - NumberDist;
-				Vector3 position2 = BonusNumber.transform.position;
-				float num13 = (position2.y = num12);
-				Vector3 vector4 = (BonusNumber.transform.position = position2);
+				Rect pixelInset = uiTexture.pixelInset;
+				pixelInset.y = YPos - MyHight * 1.15f;
+				uiTexture.pixelInset = pixelInset;
+				Vector3 position = BonusNumber.transform.position;
+				position.y = NumberPos - NumberDist;
+				BonusNumber.transform.position = position;
 			}
 		}
 		else if (!(Fan_BTN.GetComponent<GUITexture>().color.a > 0))
 		{
-			float num14 = (float)YPos - (float)MyHight * 1.15f;
-			Rect pixelInset4 = uiTexture.pixelInset;
-			float num15 = (pixelInset4.y = num14);
-			Rect rect8 = (uiTexture.pixelInset = pixelInset4);
-			float num16 = NumberPos - NumberDist;
-			Vector3 position3 = BonusNumber.transform.position;
-			float num17 = (position3.y = num16);
-			Vector3 vector6 = (BonusNumber.transform.position = position3);
+			Rect pixelInset = uiTexture.pixelInset;
+			pixelInset.y = YPos - MyHight * 1.15f;
+			uiTexture.pixelInset = pixelInset;
+			Vector3 position = BonusNumber.transform.position;
+			position.y = NumberPos - NumberDist;
+			BonusNumber.transform.position = position;
 		}
 		else
 		{
 			// Both buttons visible, so the drop is doubled, e.g. YPos 300 and height 80 give 300 -
 			// 184 = 116.
-			float num18 = (float)YPos - (float)MyHight * 2f * 1.15f;
-			Rect pixelInset5 = uiTexture.pixelInset;
-			float num19 = (pixelInset5.y = num18);
-			Rect rect10 = (uiTexture.pixelInset = pixelInset5);
-			float num20 = NumberPos - NumberDist * 2;
-			Vector3 position4 = BonusNumber.transform.position;
-			float num21 = (position4.y = num20);
-			Vector3 vector8 = (BonusNumber.transform.position = position4);
+			Rect pixelInset = uiTexture.pixelInset;
+			pixelInset.y = YPos - MyHight * 2f * 1.15f;
+			uiTexture.pixelInset = pixelInset;
+			Vector3 position = BonusNumber.transform.position;
+			position.y = NumberPos - NumberDist * 2;
+			BonusNumber.transform.position = position;
 		}
 	}
 

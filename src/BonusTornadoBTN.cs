@@ -61,20 +61,11 @@ public class BonusTornadoBTN : MonoBehaviour
 		x = (float)Screen.width / Screen_width;
 		y = (float)Screen.height / Screen_height;
 		Rect pixelInset = uiTexture.pixelInset;
-		float num = (pixelInset.x = uiTexture.pixelInset.x * x);
-		Rect rect2 = (uiTexture.pixelInset = pixelInset);
-		float num2 = uiTexture.pixelInset.y * y;
-		Rect pixelInset2 = uiTexture.pixelInset;
-		float num3 = (pixelInset2.y = num2);
-		Rect rect4 = (uiTexture.pixelInset = pixelInset2);
-		float num4 = uiTexture.pixelInset.width * x;
-		Rect pixelInset3 = uiTexture.pixelInset;
-		float num5 = (pixelInset3.width = num4);
-		Rect rect6 = (uiTexture.pixelInset = pixelInset3);
-		float num6 = uiTexture.pixelInset.height * y;
-		Rect pixelInset4 = uiTexture.pixelInset;
-		float num7 = (pixelInset4.height = num6);
-		Rect rect8 = (uiTexture.pixelInset = pixelInset4);
+		pixelInset.x *= x;
+		pixelInset.y *= y;
+		pixelInset.width *= x;
+		pixelInset.height *= y;
+		uiTexture.pixelInset = pixelInset;
 		// Bought count cached once; it drifts if TornadoShop changes outside this button.
 		BonusNumberShop = GameDataManagerComponent.TornadoShop;
 		BonusNumber = GameObject.Find("TornadoBTN_Num");
@@ -122,26 +113,23 @@ public class BonusTornadoBTN : MonoBehaviour
 		{
 			if (uiTexture.color.a > 0)
 			{
-				float num2 = uiTexture.color.a - 0.02f;
-				UnityEngine.Color color2 = uiTexture.color;
-				float num3 = (color2.a = num2);
-				Color color3 = (uiTexture.color = color2);
+				Color color = uiTexture.color;
+				color.a -= 0.02f;
+				uiTexture.color = color;
 			}
 		}
 		// Parked off-screen at zero alpha so taps cannot land on an invisible button.
 		if (uiTexture.color.a <= 0)
 		{
-			int num4 = -2000;
 			Rect pixelInset = uiTexture.pixelInset;
-			float num5 = (pixelInset.y = num4);
-			Rect rect2 = (uiTexture.pixelInset = pixelInset);
+			pixelInset.y = -2000;
+			uiTexture.pixelInset = pixelInset;
 			return;
 		}
 		// Unlike the time button this one never shifts; it is reset to its home slot every frame.
-		int num6 = YPos;
-		Rect pixelInset2 = uiTexture.pixelInset;
-		float num7 = (pixelInset2.y = num6);
-		Rect rect4 = (uiTexture.pixelInset = pixelInset2);
+		Rect homeInset = uiTexture.pixelInset;
+		homeInset.y = YPos;
+		uiTexture.pixelInset = homeInset;
 	}
 
 	public virtual IEnumerator OnMouseUp()

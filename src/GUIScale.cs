@@ -25,19 +25,10 @@ public class GUIScale : MonoBehaviour
 		x = (float)Screen.width / Screen_width;
 		y = (float)Screen.height / Screen_height;
 		Rect pixelInset = GetComponent<GUITexture>().pixelInset;
-		float num = (pixelInset.x = GetComponent<GUITexture>().pixelInset.x * x);
-		Rect rect2 = (GetComponent<GUITexture>().pixelInset = pixelInset);
-		float num2 = GetComponent<GUITexture>().pixelInset.y * y;
-		Rect pixelInset2 = GetComponent<GUITexture>().pixelInset;
-		float num3 = (pixelInset2.y = num2);
-		Rect rect4 = (GetComponent<GUITexture>().pixelInset = pixelInset2);
-		float num4 = GetComponent<GUITexture>().pixelInset.width * x;
-		Rect pixelInset3 = GetComponent<GUITexture>().pixelInset;
-		float num5 = (pixelInset3.width = num4);
-		Rect rect6 = (GetComponent<GUITexture>().pixelInset = pixelInset3);
-		float num6 = GetComponent<GUITexture>().pixelInset.height * y;
-		Rect pixelInset4 = GetComponent<GUITexture>().pixelInset;
-		float num7 = (pixelInset4.height = num6);
-		Rect rect8 = (GetComponent<GUITexture>().pixelInset = pixelInset4);
+		pixelInset.x *= x;
+		pixelInset.y *= y;
+		pixelInset.width *= x;
+		pixelInset.height *= y;
+		GetComponent<GUITexture>().pixelInset = pixelInset;
 	}
 }
