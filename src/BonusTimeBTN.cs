@@ -83,15 +83,12 @@ public class BonusTimeBTN : MonoBehaviour
 
 	public void Update()
 	{
-		bool flag = true;
-		Touch[] touches;
 		if (Input.touchCount > 0)
 		{
 			int num = 0;
 			while (num < Input.touchCount)
 			{
-				touches = Input.touches;
-				Touch touch = touches[num];
+				Touch touch = Input.touches[num];
 				// Only a touch that begins over the button fires, so a held finger spends one
 				// bonus, not one per frame.
 				if (touch.phase == TouchPhase.Began && uiTexture.HitTest(touch.position))
@@ -104,13 +101,13 @@ public class BonusTimeBTN : MonoBehaviour
 		// The label shows earned plus bought bonuses and is hidden when the total is zero.
 		if (BonusNumberShop + GameControler.BonusTime > 0)
 		{
-			if (BonusNumber.GetComponent<GUIText>().enabled != flag)
+			if (!BonusNumber.GetComponent<GUIText>().enabled)
 			{
 				BonusNumber.GetComponent<GUIText>().enabled = true;
 			}
 			BonusNumber.GetComponent<GUIText>().text = RuntimeServices.op_Addition(string.Empty, BonusNumberShop + GameControler.BonusTime);
 		}
-		else if (BonusNumber.GetComponent<GUIText>().enabled == flag)
+		else if (BonusNumber.GetComponent<GUIText>().enabled)
 		{
 			BonusNumber.GetComponent<GUIText>().enabled = false;
 		}
@@ -184,12 +181,11 @@ public class BonusTimeBTN : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnMouseUp()
 	{
-		bool flag = true;
 		if (Application.platform == RuntimePlatform.Android)
 		{
 			yield break;
 		}
-		if (GameControler.InMenu == flag)
+		if (GameControler.InMenu)
 		{
 			yield break;
 		}
@@ -201,12 +197,11 @@ public class BonusTimeBTN : MonoBehaviour
 			}
 			else
 			{
-				int timeShop = GameDataManagerComponent.TimeShop - 1;
-				GameDataManagerComponent.TimeShop = timeShop;
+				GameDataManagerComponent.TimeShop--;
 				BonusNumberShop--;
 				GameControler.BonusTimeShop--;
 			}
-			GameObject.Find("SoundPlayer").gameObject.SendMessage("TimeSnd");
+			GameObject.Find("SoundPlayer").SendMessage("TimeSnd");
 			// Press feedback: the button shrinks for 0.2 s and then returns to the scale saved in
 			// Start.
 			transform.localScale = new Vector3(0.02f, 0.04f, transform.localScale.z);
@@ -221,8 +216,7 @@ public class BonusTimeBTN : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnTouchUp()
 	{
-		bool flag = true;
-		if (GameControler.InMenu == flag)
+		if (GameControler.InMenu)
 		{
 			yield break;
 		}
@@ -234,12 +228,11 @@ public class BonusTimeBTN : MonoBehaviour
 			}
 			else
 			{
-				int timeShop = GameDataManagerComponent.TimeShop - 1;
-				GameDataManagerComponent.TimeShop = timeShop;
+				GameDataManagerComponent.TimeShop--;
 				BonusNumberShop--;
 				GameControler.BonusTimeShop--;
 			}
-			GameObject.Find("SoundPlayer").gameObject.SendMessage("TimeSnd");
+			GameObject.Find("SoundPlayer").SendMessage("TimeSnd");
 			transform.localScale = new Vector3(0.02f, 0.04f, transform.localScale.z);
 			GameControler.TimeBonusShow = true;
 			yield return new WaitForSeconds(0.2f);

@@ -80,15 +80,12 @@ public class BonusTornadoBTN : MonoBehaviour
 
 	public void Update()
 	{
-		bool flag = true;
-		Touch[] touches;
 		if (Input.touchCount > 0)
 		{
 			int num = 0;
 			while (num < Input.touchCount)
 			{
-				touches = Input.touches;
-				Touch touch = touches[num];
+				Touch touch = Input.touches[num];
 				if (touch.phase == TouchPhase.Began && uiTexture.HitTest(touch.position))
 				{
 					StartCoroutine(OnTouchUp());
@@ -98,13 +95,13 @@ public class BonusTornadoBTN : MonoBehaviour
 		}
 		if (BonusNumberShop + GameControler.BonusTornado > 0)
 		{
-			if (BonusNumber.GetComponent<GUIText>().enabled != flag)
+			if (!BonusNumber.GetComponent<GUIText>().enabled)
 			{
 				BonusNumber.GetComponent<GUIText>().enabled = true;
 			}
 			BonusNumber.GetComponent<GUIText>().text = RuntimeServices.op_Addition(string.Empty, BonusNumberShop + GameControler.BonusTornado);
 		}
-		else if (BonusNumber.GetComponent<GUIText>().enabled == flag)
+		else if (BonusNumber.GetComponent<GUIText>().enabled)
 		{
 			BonusNumber.GetComponent<GUIText>().enabled = false;
 		}
@@ -134,12 +131,11 @@ public class BonusTornadoBTN : MonoBehaviour
 
 	public virtual IEnumerator OnMouseUp()
 	{
-		bool flag = true;
 		if (Application.platform == RuntimePlatform.Android)
 		{
 			yield break;
 		}
-		if (GameControler.InMenu == flag)
+		if (GameControler.InMenu)
 		{
 			yield break;
 		}
@@ -156,12 +152,11 @@ public class BonusTornadoBTN : MonoBehaviour
 			}
 			else
 			{
-				int tornadoShop = GameDataManagerComponent.TornadoShop - 1;
-				GameDataManagerComponent.TornadoShop = tornadoShop;
+				GameDataManagerComponent.TornadoShop--;
 				BonusNumberShop--;
 				GameControler.BonusTornadoShop--;
 			}
-			GameObject.Find("SoundPlayer").gameObject.SendMessage("TurboSnd");
+			GameObject.Find("SoundPlayer").SendMessage("TurboSnd");
 			transform.localScale = new Vector3(0.02f, 0.04f, transform.localScale.z);
 			// Player.Tornado is set after the count drops, so each accepted tap spends exactly one
 			// bonus.
@@ -176,8 +171,7 @@ public class BonusTornadoBTN : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnTouchUp()
 	{
-		bool flag = true;
-		if (GameControler.InMenu == flag)
+		if (GameControler.InMenu)
 		{
 			yield break;
 		}
@@ -193,12 +187,11 @@ public class BonusTornadoBTN : MonoBehaviour
 			}
 			else
 			{
-				int tornadoShop = GameDataManagerComponent.TornadoShop - 1;
-				GameDataManagerComponent.TornadoShop = tornadoShop;
+				GameDataManagerComponent.TornadoShop--;
 				BonusNumberShop--;
 				GameControler.BonusTornadoShop--;
 			}
-			GameObject.Find("SoundPlayer").gameObject.SendMessage("TurboSnd");
+			GameObject.Find("SoundPlayer").SendMessage("TurboSnd");
 			transform.localScale = new Vector3(0.02f, 0.04f, transform.localScale.z);
 			Player.Tornado = true;
 			yield return new WaitForSeconds(0.2f);

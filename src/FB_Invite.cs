@@ -19,11 +19,11 @@ public class FB_Invite : MonoBehaviour
 	public virtual IEnumerator OnMouseDown()
 	{
 		GameDataManagerComponent.onChallengeClicked();
-		transform.localScale = transform.localScale + new Vector3(0.03f, 0.03f, (float)0);
+		transform.localScale = transform.localScale + new Vector3(0.03f, 0.03f, 0);
 		for (int i = 0; i < 10; i++)
 		{
 			yield return null;
 		}
-		transform.localScale = transform.localScale - new Vector3(0.03f, 0.03f, (float)0);
+		transform.localScale = transform.localScale - new Vector3(0.03f, 0.03f, 0);
 	}
 }

@@ -74,12 +74,11 @@ public class FB_Load : MonoBehaviour
 		{
 			// Spinner scaled by width only for both axes, so it keeps a square shape on any aspect
 			// ratio.
-			float num = 1f * (float)Screen.width / (float)width;
-			float num2 = 1f * (float)Screen.height / (float)height;
+			float scale = (float)Screen.width / width;
 			// Pivot is the spinner centre: 1220 + 150/2 = 1295 and 230 + 150/2 = 305 in reference
 			// pixels.
-			GUIUtility.RotateAroundPivot(rotAngle, new Vector2((float)1295 * num, (float)305 * num));
-			GUI.DrawTexture(new Rect((float)1220 * num, (float)230 * num, (float)150 * num, (float)150 * num), LoadingTexture);
+			GUIUtility.RotateAroundPivot(rotAngle, new Vector2(1295 * scale, 305 * scale));
+			GUI.DrawTexture(new Rect(1220 * scale, 230 * scale, 150 * scale, 150 * scale), LoadingTexture);
 			rotAngle += 0.7f;
 		}
 	}
@@ -95,12 +94,12 @@ public class FB_Load : MonoBehaviour
 			for (int i = 0; i < GameDataManager.boardPlayersData.Count; i++)
 			{
 				Dictionary<string, object> player = GameDataManager.boardPlayersData[i] as Dictionary<string, object>;
-				bool flag = false;
+				bool isMe = false;
 				// The local user's row takes the cached own picture and a yellow name.
 				if (RuntimeServices.EqualityOperator(player["id"], FB.UserId))
 				{
-					flag = true;
-					if ((bool)GameDataManager.myImage)
+					isMe = true;
+					if (GameDataManager.myImage)
 					{
 						playersPic[i].texture = GameDataManager.myImage;
 						playersPic[i].enabled = true;
@@ -111,7 +110,7 @@ public class FB_Load : MonoBehaviour
 					playersPic[i].texture = player["image"] as Texture;
 					playersPic[i].enabled = true;
 				}
-				if (flag)
+				if (isMe)
 				{
 					playersNames[i].color = Color.yellow;
 				}
@@ -140,9 +139,9 @@ public class FB_Load : MonoBehaviour
 				playersScore[i].enabled = true;
 			}
 			ShareBTN.GetComponent<GUITexture>().enabled = true;
-			((FB_Share)ShareBTN.GetComponent(typeof(FB_Share))).initData(Mode, Level, Score);
+			ShareBTN.GetComponent<FB_Share>().initData(Mode, Level, Score);
 			SendBTN.GetComponent<GUITexture>().enabled = true;
-			((FB_Send)SendBTN.GetComponent(typeof(FB_Send))).initData(Mode, Level, Score);
+			SendBTN.GetComponent<FB_Send>().initData(Mode, Level, Score);
 			InviteBTN.GetComponent<GUITexture>().enabled = true;
 		}
 		else if (GameDataManagerComponent.IsOnline)

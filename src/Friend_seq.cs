@@ -13,7 +13,7 @@ public class Friend_seq : MonoBehaviour
 	{
 		// The first idle "Pelk" replay waits 3 seconds after start.
 		PelkTime = Time.time + 3;
-		_animator = (Animator)GetComponent(typeof(Animator));
+		_animator = GetComponent<Animator>();
 	}
 	public virtual void Update()
 	{
