@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -105,7 +104,7 @@ public class BonusTimeBTN : MonoBehaviour
 			{
 				BonusNumber.GetComponent<GUIText>().enabled = true;
 			}
-			BonusNumber.GetComponent<GUIText>().text = RuntimeServices.op_Addition(string.Empty, BonusNumberShop + GameControler.BonusTime);
+			BonusNumber.GetComponent<GUIText>().text = (BonusNumberShop + GameControler.BonusTime).ToString();
 		}
 		else if (BonusNumber.GetComponent<GUIText>().enabled)
 		{

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -99,7 +98,7 @@ public class BonusTornadoBTN : MonoBehaviour
 			{
 				BonusNumber.GetComponent<GUIText>().enabled = true;
 			}
-			BonusNumber.GetComponent<GUIText>().text = RuntimeServices.op_Addition(string.Empty, BonusNumberShop + GameControler.BonusTornado);
+			BonusNumber.GetComponent<GUIText>().text = (BonusNumberShop + GameControler.BonusTornado).ToString();
 		}
 		else if (BonusNumber.GetComponent<GUIText>().enabled)
 		{

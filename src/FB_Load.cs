@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using WyrmTale;
 using UnityEngine;
 
@@ -96,7 +95,7 @@ public class FB_Load : MonoBehaviour
 				Dictionary<string, object> player = GameDataManager.boardPlayersData[i] as Dictionary<string, object>;
 				bool isMe = false;
 				// The local user's row takes the cached own picture and a yellow name.
-				if (RuntimeServices.EqualityOperator(player["id"], FB.UserId))
+				if (Equals(player["id"], FB.UserId))
 				{
 					isMe = true;
 					if (GameDataManager.myImage)
@@ -105,7 +104,7 @@ public class FB_Load : MonoBehaviour
 						playersPic[i].enabled = true;
 					}
 				}
-				else if (player.ContainsKey("image") && RuntimeServices.ToBool(player["image"]))
+				else if (player.ContainsKey("image") && player["image"] != null)
 				{
 					playersPic[i].texture = player["image"] as Texture;
 					playersPic[i].enabled = true;
