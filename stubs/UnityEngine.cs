@@ -96,11 +96,6 @@ namespace UnityEngine
 			return gameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
-		}
-
 		public Component GetComponent(string type)
 		{
 			return gameObject.GetComponent(type);
